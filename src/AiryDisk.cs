@@ -288,6 +288,43 @@ namespace difr01
 			return (電界強度*電界強度 + 磁界強度*磁界強度) / 基準強度;
 		}
 
+		// 電界・磁界から光強度マップを作る。二重星のときは伴星を離角・位置角だけずらして加える
+		public void 光強度マップ作成(double 基準強度)
+		{
+			double[] 主星 = {1, 1, 1}, 伴星 = {0, 0, 0};
+			int dx = 0, dy = 0;
+
+			if (二重星描画) {
+				double 距離 = 対象望遠鏡の焦点距離 * 離角 / 206265 * 1000 / 画素ピッチ;	// pixel
+				dx = Convert.ToInt32(-距離 * Math.Sin(位置角 * Math.PI / 180));		// 90度:左（東）
+				dy = Convert.ToInt32(-距離 * Math.Cos(位置角 * Math.PI / 180));		// 0度:上（北）
+				double 光度比 = Math.Pow(10, -0.4 * 等級差);
+				伴星 = new double[] {光度比, 光度比, 光度比};
+				if (ColorMode == cColorMode) {
+					LightBalancing lb = new LightBalancing();
+					lb.fromスペクトル型(主星スペクトル型);
+					主星 = new double[] {lb.透過率R, lb.透過率G, lb.透過率B};
+					lb.fromスペクトル型(伴星スペクトル型);
+					伴星 = new double[] {lb.透過率R * 光度比, lb.透過率G * 光度比, lb.透過率B * 光度比};
+				}
+			}
+
+			for (int xx = 0; xx < Width; xx++) {
+				for (int yy = 0; yy < Height; yy++) {
+					光強度マップR[xx, yy] = 主星[0] * 光強度算出(real_image_R電界[xx, yy], real_image_R磁界[xx, yy], 基準強度);
+					光強度マップG[xx, yy] = 主星[1] * 光強度算出(real_image_G電界[xx, yy], real_image_G磁界[xx, yy], 基準強度);
+					光強度マップB[xx, yy] = 主星[2] * 光強度算出(real_image_B電界[xx, yy], real_image_B磁界[xx, yy], 基準強度);
+
+					int sx = xx - dx, sy = yy - dy;
+					if (二重星描画 && sx >= 0 && sx < Width && sy >= 0 && sy < Height) {
+						光強度マップR[xx, yy] += 伴星[0] * 光強度算出(real_image_R電界[sx, sy], real_image_R磁界[sx, sy], 基準強度);
+						光強度マップG[xx, yy] += 伴星[1] * 光強度算出(real_image_G電界[sx, sy], real_image_G磁界[sx, sy], 基準強度);
+						光強度マップB[xx, yy] += 伴星[2] * 光強度算出(real_image_B電界[sx, sy], real_image_B磁界[sx, sy], 基準強度);
+					}
+				}
+			}
+		}
+
 		int iRange(int data, int min, int max){
 			int ans = data;
 

@@ -1,5 +1,8 @@
 namespace difr01
 {
+    /// <summary>計算の進み（行番号、終了は -1）を知らせるコールバック。false で中止</summary>
+    public delegate bool FCallback(int lineCount);
+
     /// <summary>
     /// 円形開口の集光パターンを計算するクラス
     /// </summary>
@@ -55,8 +58,64 @@ namespace difr01
             this.colorChannel = colorChannel;
         }
 
+        /// <summary>
+        /// 開口の遠方場（フラウンホーファー回折）を StartLine から StepLine おきに計算する
+        /// </summary>
+        public void calc()
+        {
+            int[,] 濃度 = mySpecdata.濃度マップ;
+            int 幅 = 濃度.GetLength(0), 高さ = 濃度.GetLength(1);
+            double f = mySpecdata.焦点距離;
+            double d = mySpecdata.デフォーカス量;
+            double ピッチ = myImageField.画素ピッチ / 1000.0;   // mm
+            mySpecdata.位相差マップ.仮想口径 = mySpecdata.口径;
 
+            for (int y = StartLine; y < myImageField.Height; y += StepLine)
+            {
+                double Y = (y - myImageField.Height / 2) * ピッチ;
+                for (int x = 0; x < myImageField.Width; x++)
+                {
+                    double X = (x - myImageField.Width / 2) * ピッチ;
+                    if (myImageField.ColorMode == ImageField.cColorMode)
+                    {
+                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 600E-6, out myImageField.real_image_R電界[x, y], out myImageField.real_image_R磁界[x, y]);
+                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 520E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
+                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 440E-6, out myImageField.real_image_B電界[x, y], out myImageField.real_image_B磁界[x, y]);
+                    }
+                    else
+                    {
+                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 589.6E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
+                    }
+                }
+                if (waitSec > 0) System.Threading.Thread.Sleep(waitSec);
+                if (!callback(y)) break;
+            }
+            callback(-1);
+        }
 
-
+        /// <summary>
+        /// 像面の一点 (X, Y) (mm) での複素振幅。開口の 1 画素 = 1mm、波長 lambda (mm)
+        /// </summary>
+        private void 電界計算(int[,] 濃度, int 幅, int 高さ, double X, double Y, double f, double d, double lambda, out double 実部, out double 虚部)
+        {
+            double k = 2 * System.Math.PI / lambda;
+            実部 = 0;
+            虚部 = 0;
+            for (int iy = 0; iy < 高さ; iy++)
+            {
+                double v = iy - (高さ - 1) / 2.0;
+                for (int ix = 0; ix < 幅; ix++)
+                {
+                    if (濃度[ix, iy] == 0) continue;
+                    double u = ix - (幅 - 1) / 2.0;
+                    double 光路差 = (u * X + v * Y) / f + d * (u * u + v * v) / (2 * f * f) + mySpecdata.位相差マップ.位相差(ix, iy);
+                    double 振幅 = 濃度[ix, iy] / 255.0;
+                    実部 += 振幅 * System.Math.Cos(k * 光路差);
+                    虚部 += 振幅 * System.Math.Sin(k * 光路差);
+                }
+            }
+            実部 /= f;
+            虚部 /= f;
+        }
     }
 }
