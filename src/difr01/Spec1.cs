@@ -4,6 +4,8 @@ using System.Drawing.Imaging;
 using System.IO;
 
 namespace difr01 {
+public delegate void repaintCallback();
+
 public class Spec1 {
 	// ★ 2004/05/20  repaintを切り出し
 
