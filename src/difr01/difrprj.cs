@@ -1069,6 +1069,7 @@ namespace difr01 {
 		}
 
 		public bool ResultCallback1(int lineCount) {
+			if (InvokeRequired) return (bool)Invoke(new FCallback(ResultCallback1), lineCount);	// 画面の更新は画面のスレッドで
 			if (lineCount == -1) {
 				Processing1 = false;
 				progressBar1.Value = progressBar1.Maximum;
@@ -1087,6 +1088,7 @@ namespace difr01 {
 			return Processing1;
 		}
 		public bool ResultCallback2(int lineCount) {
+			if (InvokeRequired) return (bool)Invoke(new FCallback(ResultCallback2), lineCount);	// 画面の更新は画面のスレッドで
 			if (lineCount == -1) {
 				Processing2 = false;
 				progressBar2.Value = progressBar2.Maximum;
@@ -1106,6 +1108,7 @@ namespace difr01 {
 		}
 
 		public bool ResultCallback3(int lineCount) {
+			if (InvokeRequired) return (bool)Invoke(new FCallback(ResultCallback3), lineCount);	// 画面の更新は画面のスレッドで
 			if (lineCount == -1) {
 				Processing3 = false;
 				progressBar3.Value = progressBar3.Maximum;
@@ -1125,6 +1128,7 @@ namespace difr01 {
 		}
 
 		public bool ResultCallback4(int lineCount) {
+			if (InvokeRequired) return (bool)Invoke(new FCallback(ResultCallback4), lineCount);	// 画面の更新は画面のスレッドで
 			if (lineCount == -1) {
 				Processing4 = false;
 				progressBar4.Value = progressBar4.Maximum;
