@@ -37,7 +37,7 @@ namespace difr01.Tests
         [Fact]
         public void カラーは三波長を計算し赤の像が青より広がる()
         {
-            difrprj 画面 = Program.起動();
+            difrprj 画面 = Program.起動(new DefaultMan());
             画面.mySpecdata.口径 = 20;
             画面.mySpecdata.焦点距離 = 200;
             画面.myImageField = new ImageField(30);

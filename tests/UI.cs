@@ -29,7 +29,7 @@ namespace difr01.Tests
         /// <summary>起動と同じ画面を、すぐ計算できる小さな開口 (20mm F10) と像面 (39x30) で開く</summary>
         public static difrprj 小さな画面()
         {
-            difrprj 画面 = Program.起動();
+            difrprj 画面 = Program.起動(new DefaultMan());
             画面.mySpecdata.口径 = 20;
             画面.mySpecdata.焦点距離 = 200;
             画面.myImageField = new ImageField(30);
@@ -41,6 +41,11 @@ namespace difr01.Tests
         public static void 計算(difrprj 画面)
         {
             Click(画面, "button1_Click");
+            完了を待つ(画面);
+        }
+
+        public static void 完了を待つ(difrprj 画面)
+        {
             Label 状態 = Get<Label>(画面, "label1");
             for (int i = 0; i < 3000 && 状態.Text != "完了"; i++) {
                 Application.DoEvents();

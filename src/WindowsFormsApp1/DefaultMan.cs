@@ -135,7 +135,7 @@ namespace difr01
         public void Save()
         {
             using (StreamWriter w02 = new StreamWriter(
-                CurrentDirectory + @"\difr.txt", false, System.Text.Encoding.Default))
+                Path.Combine(CurrentDirectory, "difr.txt"), false, System.Text.Encoding.Default))
             {
                 w02.Write("口径=" + 口径.ToString());
                 w02.Write(Environment.NewLine);
@@ -251,7 +251,7 @@ namespace difr01
             画素ピッチ = 1.0;
             #endregion
 
-            if (File.Exists(CurrentDirectory + @"\difr.txt") == false)
+            if (File.Exists(Path.Combine(CurrentDirectory, "difr.txt")) == false)
             {
                 // 設定ファイルが存在しない場合
                 // 入力パラメーター無効
@@ -260,7 +260,7 @@ namespace difr01
             }
 
             using (StreamReader sr = new StreamReader(
-                CurrentDirectory + @"\difr.txt", Encoding.Default))
+                Path.Combine(CurrentDirectory, "difr.txt"), Encoding.Default))
             {
 
                 String input;
