@@ -27,7 +27,7 @@ namespace difr01.Tests
             difrprj 画面 = UI.小さな画面();
             UI.計算(画面);
             double 第一極大 = 画面.myImageField.測定値_第一極大, 第二極大 = 画面.myImageField.測定値_第二極大;
-            画面.mySpecdata.副鏡口径 = 6;
+            画面.mySpecdata.副鏡口径 = 9;
             UI.計算(画面);
             Assert.InRange(画面.myImageField.測定値_第一極大, 0.75, 0.9 * 第一極大);   // (1 - 0.3²)² = 0.83
             Assert.True(画面.myImageField.測定値_第二極大 > 1.5 * 第二極大);
@@ -37,24 +37,28 @@ namespace difr01.Tests
         [Fact]
         public void カラーは三波長を計算し赤の像が青より広がる()
         {
-            difrprj 画面 = Program.起動(new DefaultMan());
-            画面.mySpecdata.口径 = 20;
-            画面.mySpecdata.焦点距離 = 200;
-            画面.myImageField = new ImageField(30);
-            画面.myImageField.ColorMode = ImageField.cColorMode;
-            画面.Show();
+            difrprj 画面 = UI.小さな画面();
             UI.計算(画面);
             ImageField 像面 = 画面.myImageField;
             int x = 像面.Width / 2 + 5, y = 像面.Height / 2;   // 青 (440nm) の第一暗環 5.4μm の近く
+            Assert.Equal(0, 像面.光強度マップR[x, y]);
+            Assert.True(像面.光強度マップG[x, y] > 0);
+
+            像面.ColorMode = ImageField.cColorMode;   // 計算の用意ができてから像面の設定で変える
+            UI.計算(画面);
             Assert.True(像面.光強度マップR[x, y] > 10 * 像面.光強度マップB[x, y]);
             Assert.True(像面.光強度マップG[x, y] > 像面.光強度マップB[x, y]);
             Assert.True(像面.像面イメージ.GetPixel(x, y).R > 像面.像面イメージ.GetPixel(x, y).B);
             画面.Close();
+        }
 
-            画面 = UI.小さな画面();
+        [Fact]
+        public void ピントをずらすと第一極大が下がる()
+        {
+            difrprj 画面 = UI.小さな画面();
+            画面.mySpecdata.デフォーカス量 = 0.5;   // 約 1λ
             UI.計算(画面);
-            Assert.Equal(0, 画面.myImageField.光強度マップR[x, y]);
-            Assert.True(画面.myImageField.光強度マップG[x, y] > 0);
+            Assert.True(画面.myImageField.測定値_第一極大 < 0.5);
             画面.Close();
         }
 
@@ -62,7 +66,7 @@ namespace difr01.Tests
         public void 中止すると残りの行を計算せずマイナス1で終わる()
         {
             Spec1 開口 = new Spec1();
-            開口.口径 = 20;
+            開口.口径 = 30;
             開口.repaint();
             ImageField 像面 = new ImageField(30);
             List<int> 報告 = new List<int>();

@@ -17,8 +17,8 @@ namespace difr01.Tests
                 設定.Load();
                 Assert.False(設定.Enabled);
                 difrprj 画面 = Program.起動(設定);
-                画面.mySpecdata.口径 = 20;
-                画面.mySpecdata.焦点距離 = 200;
+                画面.mySpecdata.口径 = 30;
+                画面.mySpecdata.焦点距離 = 300;
                 画面.myImageField = new ImageField(30);
                 画面.myImageField.ColorMode = ImageField.cColorMode;
                 DifrCalc.プロセッサの数 = 4;
@@ -28,8 +28,8 @@ namespace difr01.Tests
                 設定 = new DefaultMan();
                 設定.Load();
                 画面 = Program.起動(設定);
-                Assert.Equal(20, 画面.mySpecdata.口径);
-                Assert.Equal(200, 画面.mySpecdata.焦点距離);
+                Assert.Equal(30, 画面.mySpecdata.口径);
+                Assert.Equal(300, 画面.mySpecdata.焦点距離);
                 Assert.Equal(30, 画面.myImageField.Height);
                 Assert.Equal(ImageField.cColorMode, 画面.myImageField.ColorMode);
                 Assert.Equal(4, DifrCalc.プロセッサの数);

@@ -26,12 +26,12 @@ namespace difr01.Tests
             Call(form, handler, null, EventArgs.Empty);
         }
 
-        /// <summary>起動と同じ画面を、すぐ計算できる小さな開口 (20mm F10) と像面 (39x30) で開く</summary>
+        /// <summary>起動と同じ画面を、すぐ計算できる小さな開口 (30mm F10) と像面 (39x30) で開く</summary>
         public static difrprj 小さな画面()
         {
             difrprj 画面 = Program.起動(new DefaultMan());
-            画面.mySpecdata.口径 = 20;
-            画面.mySpecdata.焦点距離 = 200;
+            画面.mySpecdata.口径 = 30;
+            画面.mySpecdata.焦点距離 = 300;
             画面.myImageField = new ImageField(30);
             画面.Show();
             return 画面;
