@@ -63,10 +63,6 @@ namespace difr01
         /// </summary>
         public void calc()
         {
-            int[,] 濃度 = mySpecdata.濃度マップ;
-            int 幅 = 濃度.GetLength(0), 高さ = 濃度.GetLength(1);
-            double f = mySpecdata.焦点距離;
-            double d = mySpecdata.デフォーカス量;
             double ピッチ = myImageField.画素ピッチ / 1000.0;   // mm
             mySpecdata.位相差マップ.仮想口径 = mySpecdata.口径;
 
@@ -78,13 +74,13 @@ namespace difr01
                     double X = (x - myImageField.Width / 2) * ピッチ;
                     if (myImageField.ColorMode == ImageField.cColorMode)
                     {
-                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 600E-6, out myImageField.real_image_R電界[x, y], out myImageField.real_image_R磁界[x, y]);
-                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 520E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
-                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 440E-6, out myImageField.real_image_B電界[x, y], out myImageField.real_image_B磁界[x, y]);
+                        電界計算(X, Y, 600E-6, out myImageField.real_image_R電界[x, y], out myImageField.real_image_R磁界[x, y]);
+                        電界計算(X, Y, 520E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
+                        電界計算(X, Y, 440E-6, out myImageField.real_image_B電界[x, y], out myImageField.real_image_B磁界[x, y]);
                     }
                     else
                     {
-                        電界計算(濃度, 幅, 高さ, X, Y, f, d, 589.6E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
+                        電界計算(X, Y, 589.6E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
                     }
                 }
                 if (waitSec > 0) System.Threading.Thread.Sleep(waitSec);
@@ -96,8 +92,12 @@ namespace difr01
         /// <summary>
         /// 像面の一点 (X, Y) (mm) での複素振幅。開口の 1 画素 = 1mm、波長 lambda (mm)
         /// </summary>
-        private void 電界計算(int[,] 濃度, int 幅, int 高さ, double X, double Y, double f, double d, double lambda, out double 実部, out double 虚部)
+        private void 電界計算(double X, double Y, double lambda, out double 実部, out double 虚部)
         {
+            int[,] 濃度 = mySpecdata.濃度マップ;
+            int 幅 = 濃度.GetLength(0), 高さ = 濃度.GetLength(1);
+            double f = mySpecdata.焦点距離;
+            double d = mySpecdata.デフォーカス量;
             double k = 2 * System.Math.PI / lambda;
             実部 = 0;
             虚部 = 0;
