@@ -213,6 +213,15 @@ namespace difr01
                 w02.Write("正規化の種類=" + 正規化の種類);
                 w02.Write(Environment.NewLine);
 
+                w02.Write("計算完了時保存する=" + 計算完了時保存する.ToString());
+                w02.Write(Environment.NewLine);
+
+                w02.Write("保存データ種別=" + 保存データ種別.ToString());
+                w02.Write(Environment.NewLine);
+
+                w02.Write("保存先フォルダ名=" + 保存先フォルダ名);
+                w02.Write(Environment.NewLine);
+
                 w02.Write("画素ピッチ=" + 画素ピッチ.ToString("0.0"));
                 w02.Close();
             }
@@ -364,7 +373,7 @@ namespace difr01
                             二重星の離角 = Convert.ToDouble(parameterValue);
                             continue;
                         case "二重星の位置角":
-                            二重星の位置角 = Convert.ToInt32(parameterValue);
+                            二重星の位置角 = Convert.ToDouble(parameterValue);
                             continue;
                         case "主星スペクトル型":
                             主星スペクトル型 = parameterValue;
