@@ -32,8 +32,9 @@ namespace difr01.Tests
         public void アポダイジングフィルタは中心から外へ透過率を下げる()
         {
             Spec1 網 = 開口(a => a.ApoMode.Mode = ApoScreenMode.三段半透明マスク);
-            Assert.Equal(new[] { 255, 64 * 256 / 100, 40 * 256 / 100, 26 * 256 / 100, 0 },
+            Assert.Equal(new[] { 255, 64 * 255 / 100, 40 * 255 / 100, 26 * 255 / 100, 0 },
                 new[] { 網.濃度マップ[16, 16], 網.濃度マップ[23, 16], 網.濃度マップ[26, 16], 網.濃度マップ[29, 16], 網.濃度マップ[31, 16] });
+            Assert.Equal(255, 開口(a => { a.ApoMode.Mode = ApoScreenMode.三段半透明マスク; a.透過率3 = 100; }).濃度マップ[29, 16]);
 
             foreach (int モード in new[] { ApoScreenMode.コサインマスク, ApoScreenMode.ベッセルマスク }) {
                 Spec1 s = 開口(a => a.ApoMode.Mode = モード);
@@ -42,6 +43,11 @@ namespace difr01.Tests
                 Assert.True(s.濃度マップ[29, 16] < s.濃度マップ[26, 16]);
                 Assert.Equal(0, s.濃度マップ[31, 16]);
                 Assert.True(s.幾何透過率測定() < 0.7);
+            }
+
+            foreach (int モード in new[] { ApoScreenMode.三段半透明マスク, ApoScreenMode.コサインマスク, ApoScreenMode.ベッセルマスク }) {
+                Spec1 s = 開口(a => { a.ApoMode.Mode = モード; a.副鏡口径 = 10; a.脚の本数 = 4; a.脚の太さ = 2; });
+                Assert.Equal(new[] { 0, 0 }, new[] { s.濃度マップ[16, 16], s.濃度マップ[16, 26] });   // 副鏡と脚はフィルタの下でも黒
             }
         }
 
@@ -56,6 +62,9 @@ namespace difr01.Tests
 
             Spec1 マスク = 開口(a => { a.アンチジフラクションマスク = true; a.アンチジフラクションマスク口径 = 8; });
             Assert.Equal(new[] { 0, 255 }, new[] { マスク.濃度マップ[15, 15], マスク.濃度マップ[15, 24] });
+            Spec1 写し = new Spec1(マスク);
+            写し.repaint();
+            Assert.Equal(new[] { 0, 255 }, new[] { 写し.濃度マップ[15, 15], 写し.濃度マップ[15, 24] });
 
             Spec1 なし = 開口(a => a.開口部を描画する = false);
             Assert.Equal(255, なし.濃度マップ[0, 0]);

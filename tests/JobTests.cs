@@ -76,6 +76,9 @@ namespace difr01.Tests
             Assert.Equal(255, 開口.濃度マップ[15, 15]);
             Assert.Equal(0, 開口.濃度マップ[5, 15]);
             Assert.Same(開口.開口イメージ, UI.Get<PictureBox>(画面, "pictureBox1").Image);
+            Spec1 写し = new Spec1(開口);
+            写し.repaint();
+            Assert.Equal(0, 写し.濃度マップ[5, 15]);
         }
 
         [Fact]
@@ -100,6 +103,10 @@ namespace difr01.Tests
             開口.LoadScreenFile(ファイル("開口.csv"));
             Assert.Equal(255, 開口.濃度マップ[16, 16]);
             Assert.Equal(0, 開口.濃度マップ[0, 16]);
+
+            File.WriteAllText(ファイル("白.csv"), "255,255\n255,255\n");   // 行末の値も読む
+            開口.LoadScreenFile(ファイル("白.csv"));
+            Assert.Equal(255, 開口.濃度マップ[1, 1]);
         }
 
         [Fact]

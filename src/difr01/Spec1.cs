@@ -119,6 +119,10 @@ public class Spec1 {
 		透過率3	 = obj.透過率3;
 		ベッセル引数 = obj.ベッセル引数;
 		六角マスク = obj.六角マスク;
+		アンチジフラクションマスク = obj.アンチジフラクションマスク;
+		アンチジフラクションマスク口径 = obj.アンチジフラクションマスク口径;
+		myBitmapMode = obj.myBitmapMode;
+		ベースベ開口イメージ = obj.ベースベ開口イメージ;
 		開口部を描画する = obj.開口部を描画する;
 		
 	
@@ -140,7 +144,8 @@ public class Spec1 {
 	public void LoadImage() {
 
 		Bitmap img = new Bitmap(ファイル名);
-		SetImage(img);
+		SetImage(new Bitmap(img));
+		img.Dispose();		// ファイルを開いたままにしない
 	}
 
 
@@ -148,7 +153,8 @@ public class Spec1 {
 	public void LoadImage(string filename) {
 		Bitmap img = new Bitmap(filename);
 		ファイル名 = filename;
-		SetImage(img);
+		SetImage(new Bitmap(img));
+		img.Dispose();		// ファイルを開いたままにしない
 
 	}
 
@@ -201,9 +207,9 @@ public class Spec1 {
 	   				// *******	各行を読む -　開始
 	   				
 	 				x = 0;
-					for (int i=0 ; i<moji.Length; i++) {
-						if ((moji[i] == '\t' ) || (moji[i] == ',' )) {
-							num = Convert.ToInt32(str);
+					for (int i=0 ; i<=moji.Length; i++) {		// 行末も区切りとして最後の値を読む
+						if ((i == moji.Length) || (moji[i] == '\t' ) || (moji[i] == ',' )) {
+							num = (str == "") ? 0 : Convert.ToInt32(str);
 							if (num < 0 ) num = 0;
 							if (num > 255 ) num = 255;
 							img.SetPixel( x, y, Color.FromArgb(num, num, num));
@@ -635,7 +641,7 @@ public class Spec1 {
 		 		double X = Convert.ToDouble(ix - rs - 0.5);
 		 		double Y = Convert.ToDouble(iy - rs - 0.5);
 				
-				if(X*X + Y*Y  < rs*rs)  {
+				if(X*X + Y*Y  < rs*rs && 濃度マップ[ix,iy] != 0)  {		// 先に描いた副鏡と脚の黒は残す
 				
 			 		uka = Math.Cos( Math.Sqrt(Convert.ToDouble(X * X + Y * Y )) / Koukei * Math.PI);
 			 			開口イメージ.SetPixel(ix, iy, Color.FromArgb( Convert.ToInt32(254 * uka),
@@ -676,7 +682,7 @@ public class Spec1 {
 		 		double IX2 = (ix + 0.5) *  (ix + 0.5);	
 		 		double IY2 = (iy + 0.5) *  (iy + 0.5);
 				
-				if(( IX2 + IY2 ) < Koukei*Koukei)  {
+				if(( IX2 + IY2 ) < Koukei*Koukei && 濃度マップ[ix + 画面の大きさ/2,iy + 画面の大きさ/2] != 0)  {	// 先に描いた副鏡と脚の黒は残す
 			 		if( IX2 + IY2 == 0 ) {
 			 		x = 0;
 			 		texture = 255; 
@@ -719,13 +725,13 @@ public class Spec1 {
 		 		double IX2 = (ix + 0.5) *  (ix + 0.5);	
 		 		double IY2 = (iy + 0.5) *  (iy + 0.5);
 				
-				if(( IX2 + IY2 ) < Koukei*Koukei)  {
+				if(( IX2 + IY2 ) < Koukei*Koukei && 濃度マップ[ix + 画面の大きさ/2,iy + 画面の大きさ/2] != 0)  {	// 先に描いた副鏡と脚の黒は残す
 			 		if( Math.Sqrt( IX2 + IY2 ) >  r3 * Koukei / 100 ) {
-			 		texture = t3 * 256 / 100; 
+			 		texture = t3 * 255 / 100; 
 			 		} else if ( Math.Sqrt( IX2 + IY2 ) >  r2 * Koukei / 100) {
-			 		texture = t2 * 256 / 100;
+			 		texture = t2 * 255 / 100;
 			 		} else if ( Math.Sqrt( IX2 + IY2 ) >  r1 * Koukei / 100) {
-			 		texture = t1 * 256 / 100;			 		
+			 		texture = t1 * 255 / 100;			 		
 			 		} else {
 			 		texture = 255;
 			 		} // Superアポ画面
