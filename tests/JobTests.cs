@@ -43,11 +43,12 @@ namespace difr01.Tests
             UI.Get<RadioButton>(設定, "radioButtonArm4").Checked = true;
             UI.Get<NumericUpDown>(設定, "numericUpDown太さ").Value = 2;
             UI.Get<TextBox>(設定, "textBoxApo透過率3").Text = "10";
+            UI.Get<TextBox>(設定, "textBoxApo直径1").Text = "";
             UI.Click(設定, "button1_Click");
 
             Assert.False(設定.Visible);
             Spec1 開口 = 画面.mySpecdata;
-            Assert.Equal(new[] { 50, 10, 1000, 4, 2, 0, 10 }, new[] { 開口.口径, 開口.副鏡口径, 開口.焦点距離, 開口.脚の本数, 開口.脚の太さ, 開口.ApoMode.Mode, 開口.透過率3 });
+            Assert.Equal(new[] { 50, 10, 1000, 4, 2, 0, 10, 40 }, new[] { 開口.口径, 開口.副鏡口径, 開口.焦点距離, 開口.脚の本数, 開口.脚の太さ, 開口.ApoMode.Mode, 開口.透過率3, 開口.網アポ直径1 });
             Assert.Equal("口径=50 中央遮蔽=10 焦点距離=1000 ピント=0.50", UI.Get<Label>(画面, "label2").Text);
             Assert.Same(開口.開口イメージ, UI.Get<PictureBox>(画面, "pictureBox1").Image);
             Assert.Equal(52, 開口.開口イメージ.Width);

@@ -976,7 +976,7 @@ namespace difr01
 
 		private void textBox1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if( (e.KeyChar!='\t') &&
+			if( (e.KeyChar!='\t') && (e.KeyChar!='\b') &&
 				((e.KeyChar>'9')||(e.KeyChar<'0')) )
 			{
 				//数字以外は キャンセル
@@ -1008,12 +1008,12 @@ namespace difr01
 			if(radioButtonArm3.Checked) {specdata.脚の本数 = 3;}
 			if(radioButtonArm4.Checked) {specdata.脚の本数 = 4;}
 
-			specdata.網アポ直径1 = System.Convert.ToInt32(this.textBoxApo直径1.Text);
-			specdata.網アポ直径2 = System.Convert.ToInt32(this.textBoxApo直径2.Text);
-			specdata.網アポ直径3 = System.Convert.ToInt32(this.textBoxApo直径3.Text);
-			specdata.透過率1 = System.Convert.ToInt32(this.textBoxApo透過率1.Text);
-			specdata.透過率2 = System.Convert.ToInt32(this.textBoxApo透過率2.Text);
-			specdata.透過率3 = System.Convert.ToInt32(this.textBoxApo透過率3.Text);
+			specdata.網アポ直径1 = int.TryParse(this.textBoxApo直径1.Text, out int 直径1) ? 直径1 : specdata.網アポ直径1;
+			specdata.網アポ直径2 = int.TryParse(this.textBoxApo直径2.Text, out int 直径2) ? 直径2 : specdata.網アポ直径2;
+			specdata.網アポ直径3 = int.TryParse(this.textBoxApo直径3.Text, out int 直径3) ? 直径3 : specdata.網アポ直径3;
+			specdata.透過率1 = int.TryParse(this.textBoxApo透過率1.Text, out int 透過率1) ? 透過率1 : specdata.透過率1;
+			specdata.透過率2 = int.TryParse(this.textBoxApo透過率2.Text, out int 透過率2) ? 透過率2 : specdata.透過率2;
+			specdata.透過率3 = int.TryParse(this.textBoxApo透過率3.Text, out int 透過率3) ? 透過率3 : specdata.透過率3;
 
 			if(radioButtonApoCos.Checked){specdata.ApoMode.Mode = 2;}
 			if(radioButtonApoNo.Checked) {specdata.ApoMode.Mode = 0;}
