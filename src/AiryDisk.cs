@@ -186,7 +186,6 @@ namespace difr01
 					}
 				}
 
-				color = Math.Sqrt(color);
 				光強度マップ作成(color);
 			}
 
@@ -422,6 +421,7 @@ namespace difr01
 			}
 
 			測定値_第一極小=測定値_第一極大;
+			測定値_第一極小位置x = Width - 1;		// 上がらずに端まで来たとき
 			double last = 測定値_第一極大;
 			for(int xx=測定値_第一極大位置x; xx<Width; xx++){
 				断面値 = 光強度マップG[xx, Height/2];
@@ -436,6 +436,7 @@ namespace difr01
 			}
 
 			測定値_第一極小2=測定値_第一極大;
+			測定値_第一極小位置x2 = 1;
 			last = 測定値_第一極大;
 			for(int xx=測定値_第一極大位置x; xx>0; xx--){
 				断面値 = 光強度マップG[xx, Height/2];

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -139,6 +140,16 @@ namespace difr01.Tests
             string[] 行 = File.ReadAllLines(ファイル("像.csv"));
             Assert.Equal(画面.myImageField.Width, 行.Length);
             Assert.Equal(画面.myImageField.測定値_第一極大, Convert.ToDouble(行[画面.myImageField.Width / 2].Split(',')[画面.myImageField.Height / 2]), 6);
+
+            画面.myImageField.正規化モード = 2;   // 最大輝度基準では最大が 1
+            画面.myImageField.SaveCsvFile(ファイル("像.csv"));
+            Assert.Equal(1.0, File.ReadAllLines(ファイル("像.csv")).SelectMany(l => l.Split(',')).Max(Convert.ToDouble), 6);
+
+            UI.Click(画面, "button1_Click");   // 二度目の計算中も保留される
+            画面.保存ファイル名の設定(ファイル("二度目.png"));
+            Assert.False(File.Exists(ファイル("二度目.png")));
+            UI.完了を待つ(画面);
+            Assert.True(File.Exists(ファイル("二度目.png")));
         }
 
         [Fact]
@@ -208,8 +219,15 @@ namespace difr01.Tests
         }
 
         [Fact]
-        public void 閉じるで画面が閉じる()
+        public void 閉じるで画面が閉じ_計算中は閉じない()
         {
+            UI.Click(画面, "button1_Click");
+            画面.Close();
+            Assert.False(画面.IsDisposed);
+            UI.完了を待つ(画面);
+            foreach (string 計算 in new[] { "myCalcThread1", "myCalcThread2", "myCalcThread3", "myCalcThread4" }) {
+                UI.Get<System.Threading.Thread>(画面, 計算)?.Join();
+            }
             UI.Click(画面, "buttonClose_Click");
             Assert.True(画面.IsDisposed);
         }

@@ -916,6 +916,7 @@ namespace difr01 {
 			repaint();
 
 			コントロール使用不可();
+			計算完了 = false;
 
 			// プログレスのリセット
 			progressBar1.Maximum = myImageField.Height;
@@ -1026,6 +1027,13 @@ namespace difr01 {
 
 		private void button1_Click(object sender, System.EventArgs e) {
 			CalcStart();
+		}
+
+		protected override void OnClosing(CancelEventArgs e) {
+			foreach (Thread 計算 in new Thread[] {myCalcThread1, myCalcThread2, myCalcThread3, myCalcThread4}) {
+				if (計算 != null && 計算.IsAlive) e.Cancel = true;	// 計算中は閉じない（閉じるボタンと同じ）
+			}
+			base.OnClosing(e);
 		}
 
 		private void button2_Click(object sender, System.EventArgs e) {
