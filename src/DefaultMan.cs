@@ -134,96 +134,96 @@ namespace difr01
         /// </summary>
         public void Save()
         {
-            using (StreamWriter w02 = new StreamWriter(
+            using (StreamWriter sw = new StreamWriter(
                 Path.Combine(CurrentDirectory, "difr.txt"), false, System.Text.Encoding.Default))
             {
-                w02.Write("口径=" + 口径.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("口径=" + 口径.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("副鏡径=" + 副鏡径.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("副鏡径=" + 副鏡径.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("焦点距離=" + 焦点距離.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("焦点距離=" + 焦点距離.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("支持脚の数=" + 支持脚の数.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("支持脚の数=" + 支持脚の数.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("支持脚の太さ=" + 支持脚の太さ.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("支持脚の太さ=" + 支持脚の太さ.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("像面の大きさ=" + 像面の大きさ.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("像面の大きさ=" + 像面の大きさ.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("ADSモード=" + ADSモード.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("ADSモード=" + ADSモード.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("ADS口径1=" + ADS口径1.ToString());
-                w02.Write(Environment.NewLine);
-                w02.Write("ADS口径2=" + ADS口径2.ToString());
-                w02.Write(Environment.NewLine);
-                w02.Write("ADS口径3=" + ADS口径3.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("ADS口径1=" + ADS口径1.ToString());
+                sw.Write(Environment.NewLine);
+                sw.Write("ADS口径2=" + ADS口径2.ToString());
+                sw.Write(Environment.NewLine);
+                sw.Write("ADS口径3=" + ADS口径3.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("ADS透過率1=" + ADS透過率1.ToString());
-                w02.Write(Environment.NewLine);
-                w02.Write("ADS透過率2=" + ADS透過率2.ToString());
-                w02.Write(Environment.NewLine);
-                w02.Write("ADS透過率3=" + ADS透過率3.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("ADS透過率1=" + ADS透過率1.ToString());
+                sw.Write(Environment.NewLine);
+                sw.Write("ADS透過率2=" + ADS透過率2.ToString());
+                sw.Write(Environment.NewLine);
+                sw.Write("ADS透過率3=" + ADS透過率3.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("ADSベッセル関数の広がり=" + ベッセル関数の広がり.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("ADSベッセル関数の広がり=" + ベッセル関数の広がり.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("画像描画スケールモード=" + 画像描画スケールモード.ToString());
-                w02.Write(Environment.NewLine);
-
-
-                w02.Write("スレッド数=" + スレッド数.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("画像描画スケールモード=" + 画像描画スケールモード.ToString());
+                sw.Write(Environment.NewLine);
 
 
-                w02.Write("カラーモード=" + カラーモード.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("スレッド数=" + スレッド数.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("パラボラ係数=" + パラボラ係数.ToString("0.00"));
-                w02.Write(Environment.NewLine);
 
-                w02.Write("感度=" + 感度.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("カラーモード=" + カラーモード.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("描画タイプ=" + 描画タイプ.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("パラボラ係数=" + パラボラ係数.ToString("0.00"));
+                sw.Write(Environment.NewLine);
 
-                w02.Write("二重星の等級差=" + 二重星の等級差.ToString("0.0"));
-                w02.Write(Environment.NewLine);
+                sw.Write("感度=" + 感度.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("二重星の離角=" + 二重星の離角.ToString("0.0"));
-                w02.Write(Environment.NewLine);
+                sw.Write("描画タイプ=" + 描画タイプ.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("二重星の位置角=" + 二重星の位置角.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("二重星の等級差=" + 二重星の等級差.ToString("0.0"));
+                sw.Write(Environment.NewLine);
 
-                w02.Write("主星スペクトル型=" + 主星スペクトル型);
-                w02.Write(Environment.NewLine);
+                sw.Write("二重星の離角=" + 二重星の離角.ToString("0.0"));
+                sw.Write(Environment.NewLine);
 
-                w02.Write("伴星スペクトル型=" + 伴星スペクトル型);
-                w02.Write(Environment.NewLine);
+                sw.Write("二重星の位置角=" + 二重星の位置角.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("正規化の種類=" + 正規化の種類);
-                w02.Write(Environment.NewLine);
+                sw.Write("主星スペクトル型=" + 主星スペクトル型);
+                sw.Write(Environment.NewLine);
 
-                w02.Write("計算完了時保存する=" + 計算完了時保存する.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("伴星スペクトル型=" + 伴星スペクトル型);
+                sw.Write(Environment.NewLine);
 
-                w02.Write("保存データ種別=" + 保存データ種別.ToString());
-                w02.Write(Environment.NewLine);
+                sw.Write("正規化の種類=" + 正規化の種類);
+                sw.Write(Environment.NewLine);
 
-                w02.Write("保存先フォルダ名=" + 保存先フォルダ名);
-                w02.Write(Environment.NewLine);
+                sw.Write("計算完了時保存する=" + 計算完了時保存する.ToString());
+                sw.Write(Environment.NewLine);
 
-                w02.Write("画素ピッチ=" + 画素ピッチ.ToString("0.0"));
-                w02.Close();
+                sw.Write("保存データ種別=" + 保存データ種別.ToString());
+                sw.Write(Environment.NewLine);
+
+                sw.Write("保存先フォルダ名=" + 保存先フォルダ名);
+                sw.Write(Environment.NewLine);
+
+                sw.Write("画素ピッチ=" + 画素ピッチ.ToString("0.0"));
+                sw.Close();
             }
         }
 

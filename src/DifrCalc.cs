@@ -18,7 +18,7 @@ namespace difr01
         public ImageField myImageField;
 
         /// <summary>計算回数 単位時間を決める要素</summary>
-        public int waitSec;
+        public int waitMsec;
 
         /// <summary>カラーチャンネル (0:Red 1:Green 2:Blue)</summary>
         public int colorChannel;
@@ -83,7 +83,7 @@ namespace difr01
                         電界計算(X, Y, 589.6E-6, out myImageField.real_image_G電界[x, y], out myImageField.real_image_G磁界[x, y]);
                     }
                 }
-                if (waitSec > 0) System.Threading.Thread.Sleep(waitSec);
+                if (waitMsec > 0) System.Threading.Thread.Sleep(waitMsec);
                 if (!callback(y)) break;
             }
             callback(-1);

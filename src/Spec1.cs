@@ -20,7 +20,7 @@ public class Spec1 {
 	public double デフォーカス量;
 
 	public Bitmap 開口イメージ;	 // ディスプレイに表示されるビットマップ
-	public Bitmap ベースベ開口イメージ; // 開口イメージと同じサイズのビットマップ
+	public Bitmap ベース開口イメージ; // 開口イメージと同じサイズのビットマップ
 
 	public string    ファイル名;	  // ビットマップファイル名
 	public int[,] 濃度マップ;
@@ -122,7 +122,7 @@ public class Spec1 {
 		アンチジフラクションマスク = obj.アンチジフラクションマスク;
 		アンチジフラクションマスク口径 = obj.アンチジフラクションマスク口径;
 		myBitmapMode = obj.myBitmapMode;
-		ベースベ開口イメージ = obj.ベースベ開口イメージ;
+		ベース開口イメージ = obj.ベース開口イメージ;
 		開口部を描画する = obj.開口部を描画する;
 		
 	
@@ -263,7 +263,7 @@ public class Spec1 {
 	public void SetImage(Bitmap bmp) {		// 画像　→　内部データへ
 	
 		開口イメージ = bmp;
-		ベースベ開口イメージ = new Bitmap(bmp);
+		ベース開口イメージ = new Bitmap(bmp);
 		
 		int width  = 開口イメージ.Width;
 		int height = 開口イメージ.Height; 
@@ -772,7 +772,7 @@ public class Spec1 {
 	private void 開口イメージ描画() {
 		if(myBitmapMode) {		// 2006/06/13 描き方を変更		⇒	処理速度に難あり。
 		
-			開口イメージ = new Bitmap(ベースベ開口イメージ);
+			開口イメージ = new Bitmap(ベース開口イメージ);
 			濃度マップ = new int[開口イメージ.Width,開口イメージ.Height];
 			for(int iy = 0; iy < 口径+2; iy++) {
 			 for(int ix = 0; ix < 口径+2; ix++) {

@@ -818,11 +818,11 @@ namespace difr01 {
             myImageField.repaint();
 			mySpecdata.位相差マップ.repaint();
 
-			ImageFiled結果表示();
+			ImageField結果表示();
 
 		} 
 
-		private void ImageFiled結果表示() {
+		private void ImageField結果表示() {
 			if (ShowImage) {
                 pictureBox1.Image = mySpecdata.開口イメージ;
                 pictureBox2.Image = myImageField.像面イメージ;
@@ -1055,7 +1055,7 @@ namespace difr01 {
 			writeln("計算が終了しました。");
 
 			myImageField.repaint();
-			ImageFiled結果表示();
+			ImageField結果表示();
 
 			コントロール使用可();
 
@@ -1310,10 +1310,10 @@ namespace difr01 {
 			this.menuItemLoadMid.Checked = false;
 			this.menuItemLoadLow.Checked = false;
 
-			myDifrCalc1.waitSec = 0;
-			myDifrCalc2.waitSec = 0;
-			myDifrCalc3.waitSec = 0;
-			myDifrCalc4.waitSec = 0;
+			myDifrCalc1.waitMsec = 0;
+			myDifrCalc2.waitMsec = 0;
+			myDifrCalc3.waitMsec = 0;
+			myDifrCalc4.waitMsec = 0;
 
 		}
 
@@ -1322,10 +1322,10 @@ namespace difr01 {
 			this.menuItemLoadMid.Checked = true;
 			this.menuItemLoadLow.Checked = false;
 
-			myDifrCalc1.waitSec = 1;
-			myDifrCalc2.waitSec = 1;
-			myDifrCalc3.waitSec = 1;
-			myDifrCalc4.waitSec = 1;
+			myDifrCalc1.waitMsec = 1;
+			myDifrCalc2.waitMsec = 1;
+			myDifrCalc3.waitMsec = 1;
+			myDifrCalc4.waitMsec = 1;
 		}
 
 		private void menuItemLoadLow_Click(object sender, System.EventArgs e) {
@@ -1333,10 +1333,10 @@ namespace difr01 {
 			this.menuItemLoadMid.Checked = false;
 			this.menuItemLoadLow.Checked = true;
 
-			myDifrCalc1.waitSec = 4;
-			myDifrCalc2.waitSec = 4;
-			myDifrCalc3.waitSec = 4;
-			myDifrCalc4.waitSec = 4;
+			myDifrCalc1.waitMsec = 4;
+			myDifrCalc2.waitMsec = 4;
+			myDifrCalc3.waitMsec = 4;
+			myDifrCalc4.waitMsec = 4;
 		}
 	}
 }

@@ -194,7 +194,7 @@ namespace difr01.Tests
                     Assert.Equal(i == j, UI.Get<MenuItem>(画面, 項目[j]).Checked);
                 }
                 foreach (string 計算 in new[] { "myDifrCalc1", "myDifrCalc2", "myDifrCalc3", "myDifrCalc4" }) {
-                    Assert.Equal(待ち[i], UI.Get<DifrCalc>(画面, 計算).waitSec);
+                    Assert.Equal(待ち[i], UI.Get<DifrCalc>(画面, 計算).waitMsec);
                 }
             }
         }
