@@ -386,8 +386,8 @@ public class Spec1 {
  	for(int iy = 0; iy < 口径+2; iy++) {
 		 for(int ix = 0; ix < 口径+2; ix++) {
 
-				if(Convert.ToDouble((ix-r1-0.5))*Convert.ToDouble((ix-r1-0.5)) +
-		 	 	 Convert.ToDouble((iy-r1-0.5))*Convert.ToDouble((iy-r1-0.5)) >= 
+				if((ix-r1-0.5)*(ix-r1-0.5) +
+		 	 	 (iy-r1-0.5)*(iy-r1-0.5) >= 
 		 			 r1 * r1 )  {
 		 			開口イメージ.SetPixel(ix, iy, Color.Black);
 		 			濃度マップ[ix,iy] = 0;
@@ -476,8 +476,8 @@ public class Spec1 {
  	for(int iy = 0; iy < 口径+2; iy++) {
 		 for(int ix = 0; ix < 口径+2; ix++) {
 
-				if(Convert.ToDouble((ix-r1-0.5))*Convert.ToDouble((ix-r1-0.5)) +
-		 	 	 Convert.ToDouble((iy-r1-0.5))*Convert.ToDouble((iy-r1-0.5)) < 
+				if((ix-r1-0.5)*(ix-r1-0.5) +
+		 	 	 (iy-r1-0.5)*(iy-r1-0.5) < 
 		 			 r2 * r2 )  {
 		 			開口イメージ.SetPixel(ix, iy, Color.Black);
 		 			濃度マップ[ix,iy] = 0;
@@ -489,10 +489,9 @@ public class Spec1 {
 
 	private void 水平の脚の描画() {
 		
-		int 画面の中点X, 画面の中点Y;
+		int 画面の中点Y;
 
 		  
-		 画面の中点X = 開口イメージ.Width / 2;
 		 画面の中点Y = 開口イメージ.Height / 2;
 
 	 if (脚の太さ == 0) return;
@@ -513,11 +512,10 @@ public class Spec1 {
 	 
 	private void 垂直の脚の描画() {
 		
-		int 画面の中点X, 画面の中点Y;
+		int 画面の中点X;
 
 		  
 		 画面の中点X = 開口イメージ.Width / 2;
-		 画面の中点Y = 開口イメージ.Height / 2;
 
 	 if (脚の太さ == 0) return;
 
@@ -538,10 +536,9 @@ public class Spec1 {
 	
 	private void 半水平の脚の描画() {
 		
-		int 画面の中点X, 画面の中点Y;
+		int 画面の中点Y;
 
 		  
-		 画面の中点X = 開口イメージ.Width / 2;
 		 画面の中点Y = 開口イメージ.Height / 2;
 
 	 if (脚の太さ == 0) return;
@@ -563,11 +560,10 @@ public class Spec1 {
 	 
 	private void 半垂直の脚の描画() {
 		
-		int 画面の中点X, 画面の中点Y;
+		int 画面の中点X;
 
 		  
 		 画面の中点X = 開口イメージ.Width / 2;
-		 画面の中点Y = 開口イメージ.Height / 2;
 
 	 if (脚の太さ == 0) return;
 
@@ -589,12 +585,10 @@ public class Spec1 {
 	private void 三本脚の下の部分() {
 	
 		int 画面の大きさ;
-		int X高さ;
 		int 画面の中点;
 
 
 		 画面の大きさ = 開口イメージ.Width;
-		 X高さ = 口径 / 2;
 		 
 		 画面の中点 = 画面の大きさ / 2;
 
@@ -625,25 +619,19 @@ public class Spec1 {
 	//  ********* 画像サイズの決め方には一貫性がない
 	public void CosMask() {
 		
-		double r1;
-		int 画面の大きさ, X高さ,画面の中点;
 		  
-		 r1 = Convert.ToDouble(口径 / 2 );
-		 X高さ = 口径/2;
-		 画面の大きさ = 開口イメージ.Width;
-		 画面の中点 = 画面の大きさ / 2;
 	 	double Koukei = 口径 ;
 	 	double uka;
  		double rs=Convert.ToDouble(口径) /2 ;
 	 
  		for(int iy = 0; iy < 口径+2; iy++) {
 		 	for(int ix = 0; ix < 口径+2; ix++) {
-		 		double X = Convert.ToDouble(ix - rs - 0.5);
-		 		double Y = Convert.ToDouble(iy - rs - 0.5);
+		 		double X = ix - rs - 0.5;
+		 		double Y = iy - rs - 0.5;
 				
 				if(X*X + Y*Y  < rs*rs && 濃度マップ[ix,iy] != 0)  {		// 先に描いた副鏡と脚の黒は残す
 				
-			 		uka = Math.Cos( Math.Sqrt(Convert.ToDouble(X * X + Y * Y )) / Koukei * Math.PI);
+			 		uka = Math.Cos( Math.Sqrt(X * X + Y * Y) / Koukei * Math.PI);
 			 			開口イメージ.SetPixel(ix, iy, Color.FromArgb( Convert.ToInt32(254 * uka),
 			 																Convert.ToInt32(254 * uka),
 			 																Convert.ToInt32(254 * uka)));
@@ -663,13 +651,9 @@ public class Spec1 {
 
 	public void halfJ1(int 引数) {
 		
-		double r1;
-		int 画面の大きさ, X高さ,画面の中点;
+		int 画面の大きさ;
 		  
-		 r1 = Convert.ToDouble(口径 / 2 );
-		 X高さ = 口径/2;
 		 画面の大きさ = 開口イメージ.Width;
-		 画面の中点 = 画面の大きさ / 2;
 	 	 double Koukei = 口径/2.0 ;
 	 	 int texture;
 	
@@ -709,13 +693,9 @@ public class Spec1 {
 	public void halfApodizing(int r1, int t1, int r2, int t2, int r3, int t3) {
 		
 
-		double r4;
-		int 画面の大きさ, X高さ, 画面の中点, texture;
+		int 画面の大きさ, texture;
 		 
-		 r4 = Convert.ToDouble(口径 / 2 );
-		 X高さ = 口径/2;
 		 画面の大きさ = 開口イメージ.Width;
-		 画面の中点 = 画面の大きさ / 2;
 
 		 double Koukei = 口径/2.0 ;
 
@@ -739,7 +719,6 @@ public class Spec1 {
 			 			Color.FromArgb(texture,texture,texture));
 			 			濃度マップ[ix + 画面の大きさ/2,iy + 画面の大きさ/2] = texture;
 			 		} else {
-			 			texture = 0;
 		 				開口イメージ.SetPixel(ix + 画面の大きさ/2, iy + 画面の大きさ/2, Color.Black);
 		 		   濃度マップ[ix + 画面の大きさ/2,iy + 画面の大きさ/2] = 0;
 		 		}

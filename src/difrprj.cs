@@ -1211,7 +1211,7 @@ namespace difr01 {
 				this.MySpecSettingForm.specdata.SaveImageExtList();
 
 			if (this.saveFileDialogImageFile.ShowDialog() == DialogResult.OK) {
-				if (this.saveFileDialogImageFile.FileName.Length > (int)0) {
+				if (this.saveFileDialogImageFile.FileName.Length > 0) {
 					this.MySpecSettingForm.specdata.SaveImage(this.saveFileDialogImageFile.FileName);
 					writeln(saveFileDialogImageFile.FileName + "＞開口イメージを保存しました。");
 				}
@@ -1225,7 +1225,7 @@ namespace difr01 {
 				"コンマ区切りテキスト (*.CSV)|*.csv";
 
 			if (this.saveFileDialogTextFile.ShowDialog() == DialogResult.OK) {
-				if (this.saveFileDialogTextFile.FileName.Length > (int)0) {
+				if (this.saveFileDialogTextFile.FileName.Length > 0) {
 					this.MySpecSettingForm.specdata.SaveScreenFile(this.saveFileDialogTextFile.FileName);
 					writeln(saveFileDialogTextFile.FileName + "＞スクリーンファイルを保存しました。");
 				}
@@ -1238,7 +1238,7 @@ namespace difr01 {
 				this.MyImageSettingForm.imageFieldData.SaveImageExtList();
 
 			if (this.saveFileDialogImageFile.ShowDialog() == DialogResult.OK) {
-				if (this.saveFileDialogImageFile.FileName.Length > (int)1) {
+				if (this.saveFileDialogImageFile.FileName.Length > 1) {
 					保存ファイル名の設定(this.saveFileDialogImageFile.FileName);
 				}
 			}
@@ -1265,7 +1265,7 @@ namespace difr01 {
 				"テキストファイル (*.TXT)|*.txt";
 
 			if (this.saveFileDialogTextFile.ShowDialog() == DialogResult.OK) {
-				if (this.saveFileDialogTextFile.FileName.Length > (int)1) {
+				if (this.saveFileDialogTextFile.FileName.Length > 1) {
 					this.saveFileName = this.saveFileDialogTextFile.FileName;
 					this.saveFileType = 2;
 
