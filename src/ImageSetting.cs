@@ -666,7 +666,7 @@ namespace difr01
             radioButtonMono.Text = "単色(d線：" + 589.6.ToString("0.0") + "nm)";
             numericUpDownPixelSize.Value = imageFieldData.Height;
             numericUpDown増感.Value = Convert.ToDecimal(imageFieldData.感度 * 100.0);
-            if (imageFieldData.ColorMode == 2)
+            if (imageFieldData.ColorMode == ImageField.cColorMode)
             {
                 radioButtonColor.Checked = true;
             }
@@ -709,11 +709,11 @@ namespace difr01
             imageFieldData.感度 = Convert.ToDouble(numericUpDown増感.Value) / 100.0;
             if (radioButtonColor.Checked)
             {
-                imageFieldData.ColorMode = 2;
+                imageFieldData.ColorMode = ImageField.cColorMode;
             }
             else
             {
-                imageFieldData.ColorMode = 1;
+                imageFieldData.ColorMode = ImageField.cMonoMode;
             }
             if (radioButtonリニア.Checked)
             {

@@ -795,15 +795,15 @@ public class Spec1 {
 		 	break;
 		}
 
-		if (ApoMode.Mode == 2) {
+		if (ApoMode.Mode == ApoScreenMode.コサインマスク) {
 			
 			CosMask();
 			
-		} else if (ApoMode.Mode == 1) {
+		} else if (ApoMode.Mode == ApoScreenMode.三段半透明マスク) {
 			
 			halfApodizing(網アポ直径1, 透過率1, 網アポ直径2, 透過率2, 網アポ直径3, 透過率3);
 
-		} else if (ApoMode.Mode == 3) {
+		} else if (ApoMode.Mode == ApoScreenMode.ベッセルマスク) {
 			
 			halfJ1(ベッセル引数);
 	

@@ -1015,10 +1015,10 @@ namespace difr01
 			specdata.透過率2 = int.TryParse(this.textBoxApo透過率2.Text, out int 透過率2) ? 透過率2 : specdata.透過率2;
 			specdata.透過率3 = int.TryParse(this.textBoxApo透過率3.Text, out int 透過率3) ? 透過率3 : specdata.透過率3;
 
-			if(radioButtonApoCos.Checked){specdata.ApoMode.Mode = 2;}
-			if(radioButtonApoNo.Checked) {specdata.ApoMode.Mode = 0;}
-			if(radioButtonApoAmi.Checked){specdata.ApoMode.Mode = 1;}
-			if(radioButtonApoJ1.Checked) {specdata.ApoMode.Mode = 3;}
+			if(radioButtonApoCos.Checked){specdata.ApoMode.Mode = ApoScreenMode.コサインマスク;}
+			if(radioButtonApoNo.Checked) {specdata.ApoMode.Mode = ApoScreenMode.全透過;}
+			if(radioButtonApoAmi.Checked){specdata.ApoMode.Mode = ApoScreenMode.三段半透明マスク;}
+			if(radioButtonApoJ1.Checked) {specdata.ApoMode.Mode = ApoScreenMode.ベッセルマスク;}
 			specdata.ベッセル引数 = System.Convert.ToInt32(this.nudJ1.Value);
 
 			specdata.六角マスク = radioButtonHexMask.Checked;
@@ -1075,22 +1075,22 @@ namespace difr01
 
 			switch(specdata.ApoMode.Mode)
 			{
-				case 0: //NO APODIZATION
+				case ApoScreenMode.全透過: //NO APODIZATION
 					panelAmi.Visible = false;
 					radioButtonApoNo.Checked = true;
 					panelJ1.Visible = false;
 					break;
-				case 1:
+				case ApoScreenMode.三段半透明マスク:
 					panelAmi.Visible = true;
 					radioButtonApoAmi.Checked = true;
 					panelJ1.Visible = false;
 					break;
-				case 2:
+				case ApoScreenMode.コサインマスク:
 					panelAmi.Visible = false;
 					radioButtonApoCos.Checked = true;
 					panelJ1.Visible = false;
 					break;
-				case 3:
+				case ApoScreenMode.ベッセルマスク:
 					panelAmi.Visible = false;
 					radioButtonApoJ1.Checked = true;
 					panelJ1.Visible = true;

@@ -765,7 +765,7 @@ namespace difr01 {
 			Processing3 = false;
 			Processing4 = false;
 
-			if (MyImageSettingForm.imageFieldData.ColorMode == 2) {
+			if (MyImageSettingForm.imageFieldData.ColorMode == ImageField.cColorMode) {
 				myDifrCalc1 = new DifrCalc(1, new FCallback(ResultCallback1));
 				myDifrCalc2 = new DifrCalc(1, new FCallback(ResultCallback2));
 				myDifrCalc3 = new DifrCalc(1, new FCallback(ResultCallback3));
